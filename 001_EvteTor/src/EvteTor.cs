@@ -15,6 +15,11 @@ namespace EvteTor
 		public ArrayList Items = new ArrayList();
 		public string StoredProcName = string.Empty;
 	}
+	public class OleDbObjectClass
+	{
+		public ArrayList Items = new ArrayList();
+		public string SQLStatement = string.Empty;
+	}
 	/// <summary>
 	/// Each public method validates first, then reads the whole XML file into a new DataSet,
 	/// changes its first table and writes the whole file back. Failures inside the try are shown in

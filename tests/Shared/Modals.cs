@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The windows the code shows modally share one message loop per thread: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Answers the modal windows that a test's call opens. A Windows Forms timer started on the test's
+/// thread ticks inside the modal loop: each message box is read and closed, and any other open
+/// form is handed to the test's own action.
+/// </summary>
+public sealed class Modals : IDisposable
+{
+	public readonly List<string> Messages = new List<string>();
+	private readonly Action<Form> onForm;
+	private readonly HashSet<Form> handled = new HashSet<Form>();
+	private readonly Timer timer = new Timer();
+
+	public Modals(Action<Form> onForm = null)
+	{
+		this.onForm = onForm;
+		timer.Interval = 50;
+		timer.Tick += delegate { Answer(); };
+		timer.Start();
+	}
+
+	/// <summary>Every message shown so far, as "title: text", one a line.</summary>
+	public string Text
+	{
+		get { return string.Join("\n", Messages); }
+	}
+
+	private void Answer()
+	{
+		List<Form> open = new List<Form>();
+		foreach (Form form in Application.OpenForms) open.Add(form);
+		foreach (Form form in open)
+		{
+			if (!handled.Add(form)) continue;
+			if (form.GetType().Name == "MessageBoxForm")
+			{
+				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+				Messages.Add(form.Text + ": " + text.GetValue(form));
+				form.Close();
+			}
+			else if (onForm != null)
+			{
+				onForm(form);
+			}
+		}
+	}
+
+	public void Dispose()
+	{
+		timer.Stop();
+		timer.Dispose();
+	}
+}
