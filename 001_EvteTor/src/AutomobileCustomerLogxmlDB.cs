@@ -248,6 +248,7 @@ namespace EvteTor
 						xmlout.WriteAttributeString("Year","Year");
 						xmlout.WriteAttributeString("VIN","VIN #");
 						xmlout.WriteAttributeString("Plate","License Plate");
+						xmlout.WriteAttributeString("State","State");
 						xmlout.WriteAttributeString("Color","Color");
 						xmlout.WriteAttributeString("Remarks","Additional Information");
 						xmlout.WriteAttributeString("LastUpdate",EntryDate());
@@ -298,6 +299,7 @@ namespace EvteTor
 						xmlout.WriteAttributeString("LaborCharge","Labor Charge");
 						xmlout.WriteAttributeString("PartsCharge","Parts Charge");
 						xmlout.WriteAttributeString("JobDescription","Job Description");
+						xmlout.WriteAttributeString("PartsUsed","Parts Used");
 						xmlout.WriteAttributeString("Remarks","Additional Information");
 						xmlout.WriteAttributeString("LastUpdate",EntryDate());
 

@@ -36,8 +36,8 @@ namespace EvteTor
 		private TextBox AddField(string name, string caption, int top)
 		{
 			Label label = new Label();
+			label.AutoSize = true;
 			label.Location = new Point(12, top + 3);
-			label.Size = new Size(90, 13);
 			label.Text = caption;
 			TextBox textBox = new TextBox();
 			textBox.Location = new Point(108, top);
