@@ -85,7 +85,7 @@ namespace EvteTor
 			return theDate;
 		}
 		public void getDatabaseFiles(string DbFolder, string centraldbfile, string beveragesfile, string cdvdfile, string cookiesfile, string cookingoilfile, string cosmeticsfile,
-			string flourfile, string seasoningsfile, string otherprodfile)
+			string flourfile, string seasoningsfile, string otherprodfile, string categoriesfile)
 		{
 			m_DefualtDbFolder = DbFolder;
 			m_centraldb = centraldbfile;
@@ -97,6 +97,7 @@ namespace EvteTor
 			m_flour = flourfile;
 			m_seasonings = seasoningsfile;
 			m_otherprod = otherprodfile;
+			m_categories = categoriesfile;
 			CreateDB();
 		}
 		private void CreateDB()
@@ -112,6 +113,7 @@ namespace EvteTor
 			CreateDefaultFlour();
 			CreateDefaultSeasonings();
 			CreateDefaultOtherProd();
+			CreateDefaultCategories();
 		}
 		private void CreateDefaultDbFolder()
 		{
