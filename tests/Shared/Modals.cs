@@ -53,6 +53,20 @@ public sealed class Modals : IDisposable
 		}
 	}
 
+	/// <summary>Types path as the file name of Mono's open-file dialog and clicks its Open button.</summary>
+	public static void ChooseFile(Form dialog, string path)
+	{
+		foreach (Control control in dialog.Controls)
+		{
+			ComboBox box = control as ComboBox;
+			if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown) { box.Text = path; break; }
+		}
+		foreach (Control control in dialog.Controls)
+		{
+			if (control is Button && control.Text == "Open") ((Button)control).PerformClick();
+		}
+	}
+
 	public void Dispose()
 	{
 		timer.Stop();
