@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using AllPurpose_Lib;
 using EvteTor;
 
 namespace Records.Codes
@@ -20,11 +21,11 @@ namespace Records.Codes
         public string tbDocuments { get { return Path.Combine(DataFolder, "documents.xml"); } }
 
         /// <summary>
-        /// Long date, ". ", then long time, both in the current culture.
+        /// Long date, ". ", then long time, as the library's general functions stamp their rows.
         /// </summary>
         public static string EntryDate()
         {
-            return DateTime.Now.ToLongDateString() + ". " + DateTime.Now.ToLongTimeString();
+            return new GeneralFunctions().EntryDate();
         }
     }
 }
