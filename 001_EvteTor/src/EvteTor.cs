@@ -515,14 +515,14 @@ namespace EvteTor
 		/// </summary>
 		public string ReadPassword(string pwd)
 		{
-			Char k;
+			ConsoleKeyInfo k;
 			do
 			{
-				k = Console.ReadKey(true).KeyChar;
+				k = Console.ReadKey(true);
 				
-				if (k != (char)13)//13 Enter key
+				if (k.Key != ConsoleKey.Enter)//Enter key
 				{
-					if (k == (char)8) //8 Backspace key
+					if (k.Key == ConsoleKey.Backspace) //Backspace key
 					{
 						if (pwd.Length > 0)//If Password length is greater than 0
 						{
@@ -531,11 +531,11 @@ namespace EvteTor
 					}
 					else //if any other key then add to Password
 					{
-						pwd = pwd + k;
+						pwd = pwd + k.KeyChar;
 					}
 				}
 			}
-			while (k != (char)13);//Loop till user hits Enter key
+			while (k.Key != ConsoleKey.Enter);//Loop till user hits Enter key
 			return pwd;
 		}
 		

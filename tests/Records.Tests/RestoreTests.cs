@@ -17,7 +17,7 @@ public class RestoreTests
 		if (Directory.Exists(data)) Directory.Delete(data, true);
 	}
 
-	/// <summary>A new zip each time: after a failed unzip, Restore leaves the last one open.</summary>
+	/// <summary>A new zip each time, in the temporary folder.</summary>
 	private void MakeZip(string password, params string[] names)
 	{
 		zip = Path.Combine(Path.GetTempPath(), "restore-" + System.Guid.NewGuid().ToString("N") + ".zip");
@@ -35,9 +35,10 @@ public class RestoreTests
 
 	/// <summary>
 	/// Opens the Restore window, browses to the zip in its file dialog, types the password, checks
-	/// "Delete original Zip File" when asked and clicks Unzip File; returns the messages shown.
+	/// "Delete original Zip File" when asked and clicks Unzip File; returns the messages shown. Given a
+	/// retry password, the error message is answered Retry and Unzip File is clicked again with it.
 	/// </summary>
-	private string Unzip(string password, bool deleteZip)
+	private string Unzip(string password, bool deleteZip, string retryPassword = null)
 	{
 		Restore restore = new Restore();
 		restore.Show();
@@ -46,10 +47,16 @@ public class RestoreTests
 			if (dialog != restore) Modals.ChooseFile(dialog, zip);
 		}))
 		{
+			if (retryPassword != null) modals.Reply = DialogResult.Retry;
 			((Button)restore.Controls.Find("btnBrowseZip", true)[0]).PerformClick();
 			restore.Controls.Find("txtZipPassword", true)[0].Text = password;
 			((CheckBox)restore.Controls.Find("ckbxDeleteZip", true)[0]).Checked = deleteZip;
 			((Button)restore.Controls.Find("btnUnzip", true)[0]).PerformClick();
+			if (retryPassword != null)
+			{
+				restore.Controls.Find("txtZipPassword", true)[0].Text = retryPassword;
+				((Button)restore.Controls.Find("btnUnzip", true)[0]).PerformClick();
+			}
 			restore.Close();
 			return modals.Text;
 		}
@@ -87,10 +94,14 @@ public class RestoreTests
 	}
 
 	[Fact]
-	public void AWrongPasswordOrAnEntryOutsideTheDataFolderEndsInTheRetryMessageWithNothingOutside()
+	public void AWrongPasswordOrAnEntryOutsideTheDataFolderEndsInTheRetryMessageWithNothingOutsideAndRetryRestores()
 	{
-		MakeZip("s3cret", "users.xml");
-		Assert.StartsWith("Taldetra Solutions: Error: Invalid password\n", Unzip("wrong", false));
+		MakeZip("s3cret", "users.xml", "Docs/letter.doc");
+		string messages = Unzip("wrong", false, "s3cret");
+		Assert.StartsWith("Taldetra Solutions: Error: Invalid password\n", messages);
+		Assert.EndsWith("\nTaldetra Solutions: Your databse has been restored SUCCESSFULLY \n Path: " + data, messages);
+		Assert.Equal("bytes of users.xml", Restored("users.xml"));
+		Assert.Equal("bytes of Docs/letter.doc", Restored(Path.Combine("Docs", "letter.doc")));
 		Assert.True(File.Exists(zip));
 
 		string outside = Path.Combine(Path.GetDirectoryName(data.TrimEnd('/')), "outside.db");

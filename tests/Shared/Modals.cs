@@ -15,6 +15,8 @@ using Xunit;
 public sealed class Modals : IDisposable
 {
 	public readonly List<string> Messages = new List<string>();
+	/// <summary>The button each message box is answered with; None closes it.</summary>
+	public DialogResult Reply = DialogResult.None;
 	private readonly Action<Form> onForm;
 	private readonly HashSet<Form> handled = new HashSet<Form>();
 	private readonly Timer timer = new Timer();
@@ -44,7 +46,8 @@ public sealed class Modals : IDisposable
 			{
 				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 				Messages.Add(form.Text + ": " + text.GetValue(form));
-				form.Close();
+				if (Reply != DialogResult.None) form.DialogResult = Reply;
+				else form.Close();
 			}
 			else if (onForm != null)
 			{

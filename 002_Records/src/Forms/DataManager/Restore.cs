@@ -39,7 +39,9 @@ namespace Records.Forms.DataManager
         /// </summary>
         private void UnZipFiles(string zipPathAndFile, string outputFolder, string password, bool deleteZipFile)
         {
-            ZipInputStream zipInput = new ZipInputStream(File.OpenRead(zipPathAndFile));
+            // The archive and each entry's file are closed when extraction fails as well, so a
+            // retry can open them again.
+            using (ZipInputStream zipInput = new ZipInputStream(File.OpenRead(zipPathAndFile)))
             try
             {
                 // An empty password box means the archive is treated as unencrypted; the password
@@ -85,9 +87,9 @@ namespace Records.Forms.DataManager
                                 throw new InvalidDataException("The archive entry '" + theEntry.Name + "' lies outside the data folder.");
                             string fullDirPath = Path.GetDirectoryName(fullPath);
                             if (!Directory.Exists(fullDirPath)) Directory.CreateDirectory(fullDirPath);
-                            FileStream streamWriter = File.Create(fullPath);
                             int size = 2048;
                             byte[] data = new byte[2048];
+                            using (FileStream streamWriter = File.Create(fullPath))
                             while (true)
                             {
                                 // Read returns 0 at the end of the current entry, not the archive,
@@ -102,7 +104,6 @@ namespace Records.Forms.DataManager
                                     break;
                                 }
                             }
-                            streamWriter.Close();
                         }
                     }
                 }
