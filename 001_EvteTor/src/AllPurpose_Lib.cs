@@ -105,13 +105,9 @@ namespace AllPurpose_Lib
 		/// </summary>
 		public int getRecid(string filepath, int rowid, string idColn)
 		{
-			int currRow = 0;
-			foreach(DataRow dr in ReadFile(filepath).Tables[0].Rows)
-			{
-				if(currRow == rowid) {return Convert.ToInt32(dr[idColn].ToString());}
-				currRow++;
-			}
-			return 0;
+			DataRowCollection rows = ReadFile(filepath).Tables[0].Rows;
+			if(rowid < 0 || rowid >= rows.Count) {return 0;}
+			return Convert.ToInt32(rows[rowid][idColn].ToString());
 		}
 	}
 }

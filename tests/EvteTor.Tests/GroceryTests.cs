@@ -29,8 +29,10 @@ public class GroceryTests
 		CreateFiles();
 
 		Assert.Equal("Beverages", Xml.Read(Central).Rows[0]["Category"]);
-		Assert.Equal("Seasonings|7", string.Join("|", Xml.Read(FileOf("seasonings")).Rows[0]["Category"], Xml.Read(FileOf("seasonings")).Rows[0]["CategoryID"]));
-		Assert.Equal("1|Beverages", string.Join("|", Xml.Read(Categories).Rows[0]["CategoryID"], Xml.Read(Categories).Rows[0]["Category"]));
+		DataRow seasonings = Xml.Read(FileOf("seasonings")).Rows[0];
+		Assert.Equal("Seasonings|7", string.Join("|", seasonings["Category"], seasonings["CategoryID"]));
+		DataRow beverages = Xml.Read(Categories).Rows[0];
+		Assert.Equal("1|Beverages", string.Join("|", beverages["CategoryID"], beverages["Category"]));
 		Assert.Equal(Names.Length, Directory.GetFiles(folder).Length);
 
 		File.WriteAllText(Categories, "<CategoryTable />");
@@ -99,6 +101,7 @@ public class GroceryTests
 				"Taldetra Solutions: TEA already exist! \n Please enter a different name",
 				"Taldetra Solutions: tea already exist! \n Please enter a different name" }, modals.Messages);
 		}
-		Assert.Equal("Product Name|$3.00", Xml.Read(Central).Rows[0]["Name"] + "|" + Xml.Read(Central).Rows[1]["UnitPrice"]);
+		DataTable central = Xml.Read(Central);
+		Assert.Equal("Product Name|$3.00", central.Rows[0]["Name"] + "|" + central.Rows[1]["UnitPrice"]);
 	}
 }
