@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.ApplicationBlocks.Data.SqlHelper (the Data Access Application Block), which no
-// package registry serves: only the three members this project calls. Each builds a SqlCommand of the given
+// package registry serves: only the two members this project calls. Each builds a SqlCommand of the given
 // type and text on a SqlConnection, with the given parameters, and runs it through System.Data.SqlClient.
 using System.Data;
 using System.Data.SqlClient;
@@ -9,15 +9,6 @@ namespace Microsoft.ApplicationBlocks.Data
 	public sealed class SqlHelper
 	{
 		private SqlHelper() {}
-
-		public static DataSet ExecuteDataset(string connectionString, CommandType commandType, string commandText)
-		{
-			using (SqlConnection connection = new SqlConnection(connectionString))
-			{
-				connection.Open();
-				return ExecuteDataset(connection, commandType, commandText);
-			}
-		}
 
 		public static DataSet ExecuteDataset(SqlConnection connection, CommandType commandType, string commandText, params SqlParameter[] commandParameters)
 		{

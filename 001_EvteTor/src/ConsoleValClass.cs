@@ -20,9 +20,8 @@ namespace EvteTor
 			bool b = this.isAstring(time);
 			if(!b) { Console.WriteLine("\t Time is required!"); return false ;}	
 			
-			// Only a minimum length is enforced, so longer digit strings pass here and are caught
-			// by the 0 to 2359 range check.
-			b = time.Length >= 4 ; 
+			// Exactly four characters, so a longer digit string such as "01234" is refused here.
+			b = time.Length == 4 ; 
 			if(!b) { Console.WriteLine("\t '" + time + "' must be 4 digit military time"); return false;}	
 
 			b = this.isNumeric(time) ; 
@@ -42,8 +41,7 @@ namespace EvteTor
 				i++ ;
 			}
 
-			// A very long digit string overflows Int32 and throws here instead of printing a
-			// message.
+			// Four digits always fit in Int32.
 			int iTime = Convert.ToInt32(time) ;	
 			b =  iTime >= 0 &&  iTime <= 2359 ;	
 			if(!b) { Console.WriteLine("\t '" + time + "' must be a valid 4 digit military time"); return false ;}			
@@ -206,12 +204,12 @@ namespace EvteTor
 			b = this.isNumeric(s);
 			if(b)
 			{
-				// Digits only, so no sign; an input too long for Int32 throws before the range
-				// check runs.
-				int i = Convert.ToInt32(s);
+				// Digits only, so no sign; an input too long for Int32 fails the parse and is
+				// rejected with the range message.
+				int i ;
 				// Accepted range is 1 to 30 inclusive, e.g. "0" and "31" are both rejected.
-				b = i >=1 && i <= 30 ;
-				if(!b) { Console.WriteLine("\t " + i + " is beyond the boundary!") ; return false ;}	
+				b = Int32.TryParse(s, out i) && i >=1 && i <= 30 ;
+				if(!b) { Console.WriteLine("\t " + s + " is beyond the boundary!") ; return false ;}	
 			}
 			
 			return true ;

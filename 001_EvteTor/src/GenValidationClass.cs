@@ -21,9 +21,9 @@ namespace EvteTor
 		{
 			string strCurrDate = System.DateTime.Now.ToShortDateString();
 			
-			// Round-tripping today's short date gives today at midnight, so later times today
-			// fail: 00:00 passes, 09:00 fails.
-			if (opsDate.Ticks > Convert.ToDateTime(strCurrDate).Ticks) {return false;} else {return true;}
+			// Round-tripping today's short date gives today at midnight, and only the day of
+			// opsDate is compared, so any time today passes and tomorrow fails.
+			if (opsDate.Date.Ticks > Convert.ToDateTime(strCurrDate).Ticks) {return false;} else {return true;}
 		}
 
 		public bool isExpireDateRange(DateTime openDate, DateTime expireDate)
@@ -44,13 +44,13 @@ namespace EvteTor
 
 		public bool isValidEmail(string str) //just checks if . and @ is present before trying to send email
 		{
-			// The first "." must be at index 3 or later, and "@" must not come first.
-			if (str.IndexOf(".") > 2 && str.IndexOf("@") > 0 ) {return true;} else {return false;}
+			// The last "." must be at index 3 or later, and "@" must not come first.
+			if (str.LastIndexOf(".") > 2 && str.IndexOf("@") > 0 ) {return true;} else {return false;}
 		}
 
 		public bool isValidMilaroEmail(string str) //check if xyz@corp.example
 		{
-			if (str.IndexOf(".") > 2 && str.IndexOf("@") > 0 && str.EndsWith("corp.example") ) {return true;} else {return false;}
+			if (str.LastIndexOf(".") > 2 && str.IndexOf("@") > 0 && str.EndsWith("corp.example") ) {return true;} else {return false;}
 		}
 		
 		public  bool IsValidEmail(string email)

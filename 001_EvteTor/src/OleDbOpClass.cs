@@ -59,13 +59,15 @@ namespace EvteTor
 		{
 			try
 			{
-				string strSql = "DELETE FROM " + tblName + " WHERE " + idColn + " =@" + idValue + "";
-				OleDbConnection conn = new OleDbConnection(connString);
-				OleDbCommand cmd = new OleDbCommand(strSql, conn);
-				cmd.Parameters.AddWithValue("@" + idColn, idValue);
-				conn.Open();
-				cmd.ExecuteNonQuery();
-				conn.Close();
+				string strSql = "DELETE FROM " + tblName + " WHERE " + idColn + " =?";
+				using (OleDbConnection conn = new OleDbConnection(connString))
+				{
+					OleDbCommand cmd = new OleDbCommand(strSql, conn);
+					cmd.Parameters.AddWithValue("@" + idColn, idValue);
+					conn.Open();
+					cmd.ExecuteNonQuery();
+					conn.Close();
+				}
 
 				return true; 
 			}
@@ -126,12 +128,14 @@ namespace EvteTor
 					//Insert all of the column names and variable values into an array			
 					for ( int i=0; i < ob.Items.Count; i++ )
 					{
-						items = ob.Items[i].ToString().Split(delim);
-						oParams[i] = new OleDbParameter(items[0],SqlDbType.VarChar);
+						items = ob.Items[i].ToString().Split(delim, 2);
+						oParams[i] = new OleDbParameter(items[0],OleDbType.VarChar);
 						oParams[i].Value = items[1];
 					}
 				}
-				ds = SqlHelper.ExecuteDataset( ConnectionPath, CommandType.Text, ob.SQLStatement );
+				OleDbDataAdapter adp = new OleDbDataAdapter(ob.SQLStatement, ConnectionPath);
+				if (oParams != null) adp.SelectCommand.Parameters.AddRange(oParams);
+				adp.Fill(ds);
 			}
 			catch(Exception ex)
 			{

@@ -470,12 +470,13 @@ namespace EvteTor
                     tempPwd = TempPassword(6);
 
                     // SendPwdRecovery catches its own exceptions and shows its own message. The
-                    // PasswordChange call below therefore runs whether or not the mail went out.
-                    SendPwdRecovery(email, tempPwd, fname);
-
-                    // The bool returned here is not checked. Only exceptions reach the catch
-                    // below.
-                    PasswordChange(userid, tempPwd, conn);
+                    // password is stored only once the mail went out, and a failed store is told.
+                    if (SendPwdRecovery(email, tempPwd, fname) && !PasswordChange(userid, tempPwd, conn))
+                    {
+                        System.Windows.Forms.MessageBox.Show("We are having problem setting up your temporary password!\n Please try again later.",
+                        MsgHead, System.Windows.Forms.MessageBoxButtons.OK,
+                        System.Windows.Forms.MessageBoxIcon.Exclamation);
+                    }
                 }
                 catch (Exception e)
                 {
@@ -494,9 +495,9 @@ namespace EvteTor
         }
         /// <summary>
         /// Builds and sends the recovery mail over SMTP port 587 with SSL turned on. Every failure
-        /// is reported in a message box and is not rethrown to the caller.
+        /// is reported in a message box and is not rethrown to the caller, which is told by false.
         /// </summary>
-        private void SendPwdRecovery(string useremail, string tempwd, string fname)
+        private bool SendPwdRecovery(string useremail, string tempwd, string fname)
         {
             try
             {
@@ -523,12 +524,14 @@ namespace EvteTor
                                                     useremail + "\n You must change it immediately the next time you login.",
                                                     MsgHead, System.Windows.Forms.MessageBoxButtons.OK,
                                                     System.Windows.Forms.MessageBoxIcon.Information);
+                return true;
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show("We are having problem setting up your temporary password! \n" + ex.Message + "\n\n Please try again later.",
                                                     MsgHead, System.Windows.Forms.MessageBoxButtons.OK,
                                                     System.Windows.Forms.MessageBoxIcon.Exclamation);
+                return false;
             }
 
         }
@@ -1548,8 +1551,7 @@ namespace EvteTor
         }
 
         /// <summary>
-        /// Memo text is passed here without ReplaceCharInput. A value read back through
-        /// ReplaceCharOutput therefore has any '~' shown as ','.
+        /// Memo text gets the same comma substitution as on insert.
         /// </summary>
         public bool UpdateMemo(int MemoID, string Date, string Title, string Memo, string conn)
         {
@@ -1565,7 +1567,7 @@ namespace EvteTor
                 ob.Items.Add("@Date," + Date);
                 ob.Items.Add("@LastUpdate," + LastUpdate);
                 ob.Items.Add("@Title," + Title);
-                ob.Items.Add("@Memo," + Memo);
+                ob.Items.Add("@Memo," + ReplaceCharInput(Memo));
 
                 bool bResult = op.InsertUpdate(ob, conn);
                 if (bResult)
@@ -2587,7 +2589,7 @@ namespace EvteTor
         }
 
         /// <summary>
-        /// The title and text are passed here without ReplaceCharInput.
+        /// The title and text get the same comma substitution as on insert.
         /// </summary>
         public bool UpdateCatMemo(int MemoID, string MemoDate, string MemoTitle, string Memo, string conn)
         {
@@ -2601,8 +2603,8 @@ namespace EvteTor
                 ob.StoredProcName = "spUpdateMemo";
                 ob.Items.Add("@MemoID," + MemoID);
                 ob.Items.Add("@MemoDate," + MemoDate);
-                ob.Items.Add("@MemoTitle," + MemoTitle);
-                ob.Items.Add("@Memo," + Memo);
+                ob.Items.Add("@MemoTitle," + ReplaceCharInput(MemoTitle));
+                ob.Items.Add("@Memo," + ReplaceCharInput(Memo));
                 ob.Items.Add("@LastUpdate," + LastUpdate);
 
                 bool bResult = op.InsertUpdate(ob, conn);
@@ -2653,7 +2655,7 @@ namespace EvteTor
             ob.Items.Add("@FirstName," + fn);
             ob.Items.Add("@LastName," + ln);
             ob.Items.Add("@Remarks," + rm);
-            ob.Items.Add("@Attachment," + att);
+            ob.Items.Add(new System.Data.SqlClient.SqlParameter("@Attachment", att));
 
             bool bResult = op.InsertUpdate(ob, conn);
             if (bResult)
@@ -2677,7 +2679,7 @@ namespace EvteTor
 	        ob.Items.Add("@FirstName," + fn);
 	        ob.Items.Add("@LastName," + ln);
 	        ob.Items.Add("@Remarks," + rm);
-	        ob.Items.Add("@Attachment," + att);
+	        ob.Items.Add(new System.Data.SqlClient.SqlParameter("@Attachment", att));
 
             bool bResult = op.InsertUpdate(ob, conn);
             if (bResult)

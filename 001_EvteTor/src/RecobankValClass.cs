@@ -91,7 +91,7 @@ namespace EvteTor
 			// Today is rebuilt from its short date string, so it is midnight and only the day
 			// counts. An opened date later today is still allowed, and anything from tomorrow on
 			// is refused.
-			if (Convert.ToDateTime(opsDate).Ticks > Convert.ToDateTime(todayDate).Ticks)
+			if (Convert.ToDateTime(opsDate).Date.Ticks > Convert.ToDateTime(todayDate).Ticks)
 			{
 				MessageBox.Show("Date opened can not be after today's date", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -128,7 +128,7 @@ namespace EvteTor
 			// passes and tomorrow fails.
 			String todayDate = DateTime.Now.ToShortDateString();
 
-			if (Convert.ToDateTime(dob).Ticks > Convert.ToDateTime(todayDate).Ticks)
+			if (Convert.ToDateTime(dob).Date.Ticks > Convert.ToDateTime(todayDate).Ticks)
 			{
 				MessageBox.Show("Date of birth should be before or on today's date", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return false;
@@ -151,10 +151,9 @@ namespace EvteTor
 			}
 			else
 			{
-				// The message is shown only when both the "@" and the "." are missing or sit in
-				// the first two characters. For example, "ab@c" passes because its "@" is at index
-				// 2.
-				if (email.IndexOf("@") < 2 && email.IndexOf(".") < 2)
+				// The message is shown when the "@" or the last "." is missing or sits in the first
+				// two characters. For example, "ab@c" fails because it has no ".".
+				if (email.IndexOf("@") < 2 || email.LastIndexOf(".") < 2)
 				{
 					MessageBox.Show(email + " is not valid email address!", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return false;
@@ -170,7 +169,7 @@ namespace EvteTor
 		/// <returns></returns>
 		public Boolean isValidEmail(String str)
 		{
-			if (str.IndexOf(".") > 2 && (str.IndexOf("@") > 0))
+			if (str.LastIndexOf(".") > 2 && (str.IndexOf("@") > 0))
 			{
 				return true;
 			}
@@ -189,8 +188,8 @@ namespace EvteTor
 		{
 			String pattern = @"^http(s)?://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?";
 			System.Text.RegularExpressions.Regex reg1 = new System.Text.RegularExpressions.Regex(pattern);
-			// Unlike most checks in this class, a failed match shows no dialog, so callers either
-			// show their own message or return false silently.
+			// Unlike most checks in this class, a failed match shows no dialog, so each caller
+			// shows its own message.
 			if (reg1.IsMatch(site))
 			{
 				return true;
@@ -1115,6 +1114,7 @@ namespace EvteTor
 								{
 									if (!isWebsite(website))
 									{
+										MessageBox.Show(website + " is not a valid web address!", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										return false;
 									}
 								}
@@ -2206,10 +2206,9 @@ namespace EvteTor
 					{
 						if (website.Length > 0)
 						{
-							// isWebsite shows no dialog, so a bad website here returns false
-							// without a message.
 							if (!isWebsite(website))
 							{
+								MessageBox.Show(website + " is not a valid web address!", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								return false;
 							}
 						}
@@ -2352,9 +2351,9 @@ namespace EvteTor
 
 						if (WebAddress.Length > 0)
 						{
-							// A bad web address fails silently here, as in isAccRegEmpty.
 							if (!isWebsite(WebAddress))
 							{
+								MessageBox.Show(WebAddress + " is not a valid web address!", MsgHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								return false;
 							}
 						}

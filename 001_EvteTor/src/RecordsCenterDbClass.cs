@@ -68,7 +68,7 @@ namespace EvteTor
                     membersTextWriter.WriteElementString("PictureLink", "");
                     membersTextWriter.WriteElementString("FathersName", "");
                     membersTextWriter.WriteElementString("FathersDOB", "mm/dd/yyyy");
-                    membersTextWriter.WriteElementString("MothersName", "mm/dd/yyyy");
+                    membersTextWriter.WriteElementString("MothersName", "");
                     membersTextWriter.WriteElementString("MothersDOB", "mm/dd/yyyy");
                     membersTextWriter.WriteElementString("Remarks", "This is a default table...");
                     membersTextWriter.WriteElementString("LastUpdate", EntryDate());

@@ -13,7 +13,7 @@ namespace EvteTor
       public string MsgBoxHead = "Records Center";
       DataSet ds = null;
       string path = string.Empty;
-      string ShortDate = DateTime.Now.ToShortDateString()+". "+DateTime.Now.ToShortTimeString();
+      string ShortDate { get { return DateTime.Now.ToShortDateString()+". "+DateTime.Now.ToShortTimeString(); } }
 
       public void RecordsCenterDataFiles()
       {

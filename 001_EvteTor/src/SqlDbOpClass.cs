@@ -30,8 +30,8 @@ namespace EvteTor
 		#region doSelect
 
 		/// <summary>
-		/// Each item must read "name,value"; the text is split on commas, so a value holding a
-		/// comma is cut off after its first comma and an item with no comma throws an index error.
+		/// Each item must read "name,value"; the text is split at its first comma only, so a value
+		/// may hold commas, and an item with no comma throws an index error.
 		/// </summary>
 		public DataSet doSelect(SqlDbObjectClass ob, string ConnectionPath)
 		{	
@@ -56,7 +56,7 @@ namespace EvteTor
 						//place the split value in s[] string array.
 						//s[0] will have the ob.ColName value.
 						//s[1] will have the ob.ColValue value.
-						s = ob.Items[i].ToString().Split(delimiterChars);
+						s = ob.Items[i].ToString().Split(delimiterChars, 2);
 			
 						param[i] = new SqlParameter(s[0],SqlDbType.VarChar) ;
 						param[i].Value = s[1] ;
@@ -103,11 +103,14 @@ namespace EvteTor
 				
 					for( int i = 0 ; i < ob.Items.Count; i++ ) 
 					{	
+						//an item that is already a SqlParameter, such as a file's bytes, goes in as it is.
+						param[i] = ob.Items[i] as SqlParameter ;
+						if (param[i] != null) continue ;
 						//split the ob.ColNames and ColValues by comma delimiter
 						//place the split value in s[] string array.
 						//s[0] will have the ob.ColName value.
 						//s[1] will have the ob.ColValue value.
-						s = ob.Items[i].ToString().Split(delimiterChars);
+						s = ob.Items[i].ToString().Split(delimiterChars, 2);
 					
 						param[i] = new SqlParameter(s[0], SqlDbType.VarChar);
 						param[i].Value = s[1];
@@ -163,7 +166,7 @@ namespace EvteTor
 						//place the split value in s[] string array.
 						//s[0] will have the ob.ColName value.
 						//s[1] will have the ob.ColValue value.
-						s = ob.Items[i].ToString().Split(delimiterChars);
+						s = ob.Items[i].ToString().Split(delimiterChars, 2);
 					
 						param[i] = new SqlParameter(s[0], SqlDbType.VarChar);
 						param[i].Value = s[1];

@@ -142,6 +142,7 @@ public class ValidationTests
 				"Taldetra Solutions: Picture link must end with image extension!",
 				"Taldetra Solutions: Date opened can not be after today's date",
 				"Taldetra Solutions: Expire date can not be before open date",
+				"Taldetra Solutions: bank.example is not a valid web address!",
 				"Taldetra Solutions: someday is not a valid date format!",
 				"Taldetra Solutions: Document link must have image extension!" }, modals.Messages);
 		}
