@@ -483,7 +483,7 @@ namespace EvteTor
 		/// </summary>
 		public string GenerateTemporaryPassword(int PasswordLength) 
 		{
-			string lowercaseUppercaseAlphaNumerics = "abcdefghijklmnopqrstuvwxyz1234567890";
+			string lowercaseAlphaNumerics = "abcdefghijklmnopqrstuvwxyz1234567890";
 			System.Security.Cryptography.RNGCryptoServiceProvider Randomizer = new System.Security.Cryptography.RNGCryptoServiceProvider();
 			byte[] randomBytes = new byte[4];
 			string NewPassword = String.Empty;
@@ -491,8 +491,8 @@ namespace EvteTor
 			for (int i = 0; i < PasswordLength; i++) 
 			{
 				Randomizer.GetBytes(randomBytes);
-				int charToGrab = (int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)lowercaseUppercaseAlphaNumerics.Length);
-				NewPassword = NewPassword + lowercaseUppercaseAlphaNumerics[charToGrab];
+				int charToGrab = (int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)lowercaseAlphaNumerics.Length);
+				NewPassword = NewPassword + lowercaseAlphaNumerics[charToGrab];
 			}
 		   return NewPassword;
 		}

@@ -78,7 +78,7 @@ namespace EvteTor
 			get { return m_categories; }
 			set { m_categories = value; }
 		}
-		private string DateFormat()
+		private string EntryDate()
 		{
 			DateTime currentDate = DateTime.Now;
 			string theDate = currentDate.ToLongDateString() + ". " + currentDate.ToLongTimeString();
@@ -170,7 +170,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Beverages");
 					tw.WriteAttributeString("CategoryID", "1");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -224,7 +224,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Beverages");
 					tw.WriteAttributeString("CategoryID", "1");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -277,7 +277,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "CDVD");
 					tw.WriteAttributeString("CategoryID", "2");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -330,7 +330,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Cookies");
 					tw.WriteAttributeString("CategoryID", "3");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -383,7 +383,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Cooking Oil");
 					tw.WriteAttributeString("CategoryID", "4");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -437,7 +437,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Cosmetics");
 					tw.WriteAttributeString("CategoryID", "5");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -490,7 +490,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Flour");
 					tw.WriteAttributeString("CategoryID", "6");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -543,7 +543,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Seasonings");
 					tw.WriteAttributeString("CategoryID", "7");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -597,7 +597,7 @@ namespace EvteTor
 					tw.WriteAttributeString("Description", "Product Description");
 					tw.WriteAttributeString("Category", "Other Products");
 					tw.WriteAttributeString("CategoryID", "8");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}
@@ -647,7 +647,7 @@ namespace EvteTor
 					tw.WriteAttributeString("CategoryID", "1");
 					tw.WriteAttributeString("Category", "Beverages" );
 					tw.WriteAttributeString("Description", "Category Description");
-					tw.WriteAttributeString("LastUpdate", DateFormat());
+					tw.WriteAttributeString("LastUpdate", EntryDate());
 					tw.WriteEndElement();
 					tw.WriteEndDocument();
 				}

@@ -1729,7 +1729,7 @@ namespace EvteTor
 		}
 
 		//---------------- RaldenexMarket
-		String ayiclients = "spSelectRaldenexClients";
+		String spRaldenexClients = "spSelectRaldenexClients";
 
 		Boolean isRaldenexClientEmpty(String firstname, String lastname, String email)
 		{
@@ -1772,7 +1772,7 @@ namespace EvteTor
 			{
 				ds = new DataSet();
 				db = new RecobankDbOpClass();
-				ds = db.SelectAll(ayiclients, conn);
+				ds = db.SelectAll(spRaldenexClients, conn);
 
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{
@@ -1801,7 +1801,7 @@ namespace EvteTor
 			{
 				ds = new DataSet();
 				db = new RecobankDbOpClass();
-				ds = db.SelectAll(ayiclients, conn);
+				ds = db.SelectAll(spRaldenexClients, conn);
 
 				foreach (DataRow drow in ds.Tables[0].Rows)
 				{

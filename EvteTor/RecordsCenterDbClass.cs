@@ -517,10 +517,10 @@ namespace EvteTor
         public void ReportError(string message, string source, string stacktrace, string other)
         {
             StreamWriter errorreportsTextWriter = null;
-            string eRproblem = getErrorReports();
+            string errorReportsFile = getErrorReports();
             try
             {
-                errorreportsTextWriter = File.AppendText(eRproblem);
+                errorreportsTextWriter = File.AppendText(errorReportsFile);
                 errorreportsTextWriter.WriteLine();
                 errorreportsTextWriter.WriteLine(" Date:    " + EntryDate());
                 errorreportsTextWriter.WriteLine(" Message: " + message);
@@ -531,7 +531,7 @@ namespace EvteTor
             }
             catch (Exception fileappenderror)
             {
-                MessageBox.Show("Unable to append file " + eRproblem + " - message: " + fileappenderror.Message,
+                MessageBox.Show("Unable to append file " + errorReportsFile + " - message: " + fileappenderror.Message,
                 MsgBoxHead, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally

@@ -45,11 +45,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {   
-                  int NewID = Convert.ToInt32(GetMaxRowID["AccountID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["AccountID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -141,11 +141,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["DocumentID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["DocumentID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -181,11 +181,11 @@ namespace EvteTor
             TotalRows = ds.Tables[0].DefaultView.Count;
             DataTable table = ds.Tables[0];
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in table.Rows)
+            foreach (DataRow currentRow in table.Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["PaymentID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["PaymentID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -224,11 +224,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["TransactionID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["TransactionID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -267,11 +267,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["MemberID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["MemberID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -318,11 +318,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["DocumentID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["DocumentID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -357,12 +357,12 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
 
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["EducationID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["EducationID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -402,11 +402,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["DocumentID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["DocumentID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -441,11 +441,11 @@ namespace EvteTor
 
             int TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["ContactID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["ContactID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -489,11 +489,11 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["MemoID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["MemoID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }
@@ -523,8 +523,8 @@ namespace EvteTor
          for (int i = 0; i < PasswordLength; i++)
          {
             random.GetBytes(randomBytes);
-            int maxPasswordRange = (int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)validChars.Length);
-            sRandomPassword += validChars[maxPasswordRange];
+            int charIndex = (int)(BitConverter.ToUInt32(randomBytes, 0) % (uint)validChars.Length);
+            sRandomPassword += validChars[charIndex];
          }
          return sRandomPassword;
       }
@@ -557,12 +557,12 @@ namespace EvteTor
 
             TotalRows = ds.Tables[0].DefaultView.Count;
             int FindRowID = 1;
-            foreach (DataRow GetMaxRowID in ds.Tables[0].Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
 
                if (TotalRows == FindRowID)
                {
-                  int NewID = Convert.ToInt32(GetMaxRowID["UserID"].ToString());
+                  int NewID = Convert.ToInt32(currentRow["UserID"].ToString());
                   m_NewRowID = NewID + 1;
                   break;
                }

@@ -133,13 +133,13 @@ namespace EvteTor
 
 		public bool valDateRange(System.DateTime opsDate, System.DateTime eff, System.DateTime dsc)
 		{
-			bool err = false;
+			bool inRange = false;
 			if(!((opsDate.Ticks < eff.Ticks) || (opsDate.Ticks > dsc.Ticks)))
 			{
-				err = true;
+				inRange = true;
 			}
 
-			return err;
+			return inRange;
 		}
 		
 		private bool isDateRange(string opsDate, string eff, string dsc)
@@ -160,7 +160,7 @@ namespace EvteTor
 
 		public bool isMilitaryTime(string mTime, string item)
 		{
-			int pwrValue = 1;
+			int charPosition = 1;
 			int aMilitaryTime;
 			if(!isAstring(mTime, item))
 			{
@@ -187,12 +187,12 @@ namespace EvteTor
 				{
 					foreach(char anum in mTime)
 					{
-						if((pwrValue == 3) && (Char.GetNumericValue(anum) > 5))
+						if((charPosition == 3) && (Char.GetNumericValue(anum) > 5))
 						{
 							MessageBox.Show(mTime + " must be a valid 4 digit military time!", MsgBoxHead, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							return false;
 						}
-						pwrValue ++;
+						charPosition ++;
 					}
 				
 					aMilitaryTime = Convert.ToInt32(mTime);
