@@ -58,7 +58,7 @@ namespace EvteTor
 		{
 			// Example: "Monday, June 3, 2013. 4:05:09 PM" in the current culture; DateTime.Now is
 			// read twice, so date and time can straddle midnight.
-			return System.DateTime.Now.ToLongDateString() + ". " + System.DateTime.Now.ToLongTimeString().ToString();
+			return System.DateTime.Now.ToLongDateString() + ". " + System.DateTime.Now.ToLongTimeString();
 		}
 
 		/// <summary>

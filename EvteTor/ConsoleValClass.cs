@@ -170,7 +170,7 @@ namespace EvteTor
 			bool b = this.isAstring(s);
 			if(!b) { Console.WriteLine("\t This field can not be empty!"); return false ;}
 			
-			try { int i = Int32.Parse(s); return true ; }
+			try { Int32.Parse(s); return true ; }
 			catch {Console.WriteLine("\t Invalid entry!"); return false ;}
 		}
 
@@ -179,7 +179,7 @@ namespace EvteTor
 			bool b = this.isAstring(s);
 			if(!b) { Console.WriteLine("\t This field can not be empty!"); return false ;}
 			
-			try { double i = Double.Parse(s); return true ; }
+			try { Double.Parse(s); return true ; }
 			catch {Console.WriteLine("\t Invalid entry!"); return false ;}
 		}
 
@@ -188,7 +188,7 @@ namespace EvteTor
 			bool b = this.isAstring(s);
 			if(!b) { Console.WriteLine("\t This field can not be empty!"); return false ;}
 			
-			try { float i = Single.Parse(s); return true ; }
+			try { Single.Parse(s); return true ; }
 			catch {Console.WriteLine("\t Invalid entry!"); return false ;}
 		}
 

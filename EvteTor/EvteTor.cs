@@ -28,7 +28,6 @@ namespace EvteTor
 	public class AutomobileCustomerLogxmlops
 	{
 		private DataSet ds = null;
-		private GeneralFunctions gf = null;
 		private GeneralValidations gv = null;
 		private XmlGenericOps xm = null;
 		
@@ -472,8 +471,7 @@ namespace EvteTor
 		public string formatPhoneNumber(string number)
 		{
 			const string MatchPhonePat = @"^\(?([1-9]\d{2})\)?\D*?([1-9]\d{2})\D*?(\d{4})$";
-			System.Text.RegularExpressions.Regex phoneRegex = new System.Text.RegularExpressions.Regex(MatchPhonePat);
-			System.Text.RegularExpressions.Match phoneMatch = System.Text.RegularExpressions.Regex.Match(number, phoneRegex.ToString());
+			System.Text.RegularExpressions.Match phoneMatch = System.Text.RegularExpressions.Regex.Match(number, MatchPhonePat);
 			return "(" + Convert.ToString(phoneMatch.Groups[1]) + ") " + Convert.ToString(phoneMatch.Groups[2]) + "-" + Convert.ToString(phoneMatch.Groups[3]);
 		}
 		

@@ -179,9 +179,8 @@ namespace EvteTor
             DataRow row = ds.Tables[0].NewRow();
 
             TotalRows = ds.Tables[0].DefaultView.Count;
-            DataTable table = ds.Tables[0];
             int FindRowID = 1;
-            foreach (DataRow currentRow in table.Rows)
+            foreach (DataRow currentRow in ds.Tables[0].Rows)
             {
                if (TotalRows == FindRowID)
                {
@@ -540,7 +539,7 @@ namespace EvteTor
             hash = hash * a + cr[i];
             a = a * b;
          }
-         return (hash & 0x7FFFFFFF);
+         return (hash & Int32.MaxValue);
       } 
 
       public void InsertUser(

@@ -120,9 +120,7 @@ namespace EvteTor
 			}
 			catch(Exception ex)
 			{
-				// The message is read but not used; rethrowing with "throw ex" resets the stack
-				// trace to this method.
-				string tmpS = ex.Message ;
+				// Rethrowing with "throw ex" resets the stack trace to this method.
 				throw ex ;
 			}
 			finally 
@@ -171,7 +169,7 @@ namespace EvteTor
 						param[i] = new SqlParameter(s[0], SqlDbType.VarChar);
 						param[i].Value = s[1];
 					}
-					ds = SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, ob.StoredProcName, param); ;
+					ds = SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, ob.StoredProcName, param);
 				}
 			}
 			catch(Exception ex)

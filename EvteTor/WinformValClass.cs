@@ -8,7 +8,7 @@ namespace EvteTor
 	/// </summary>
 	class WinformValClass
 	{
-		string MsgBoxHead = "Taldetra Solutions";
+		string MsgBoxHead = UtilitiesClass.MsgHead;
 		public bool isAstring(string str, string item)
 		{
 			if(str.Length < 1)
@@ -103,7 +103,7 @@ namespace EvteTor
 			{
 				try
 				{
-					DateTime ckDate = DateTime.Parse(opsDate);
+					DateTime.Parse(opsDate);
 					return true;
 				}
 

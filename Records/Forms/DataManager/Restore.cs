@@ -50,7 +50,6 @@ namespace Records.Forms.DataManager
                     zipInput.Password = password;
 
                 ZipEntry theEntry;
-                string tmpEntry = string.Empty;
                 // Entries are read in archive order; a later entry with the same path overwrites
                 // an earlier one because File.Create truncates.
                 while ((theEntry = zipInput.GetNextEntry()) != null)
@@ -88,7 +87,7 @@ namespace Records.Forms.DataManager
                             string fullDirPath = Path.GetDirectoryName(fullPath);
                             if (!Directory.Exists(fullDirPath)) Directory.CreateDirectory(fullDirPath);
                             int size = 2048;
-                            byte[] data = new byte[2048];
+                            byte[] data = new byte[size];
                             using (FileStream streamWriter = File.Create(fullPath))
                             while (true)
                             {
@@ -153,7 +152,7 @@ namespace Records.Forms.DataManager
                 txtZipPassword.Text = string.Empty;
                 ckbxDeleteZip.Checked = false;
                 // Fields are reset only after success; on failure they stay for a retry.
-                MessageBox.Show("Your databse has been restored SUCCESSFULLY \n Path: " + u.DataFolder, "Taldetra Solutions");
+                MessageBox.Show("Your databse has been restored SUCCESSFULLY \n Path: " + u.DataFolder, Utilities.MsgHead);
                 btnBrowseZip.Enabled = true;
             }
             catch (Exception ex)
@@ -162,7 +161,7 @@ namespace Records.Forms.DataManager
                 // so the user can re-enter the password and try again.
                 DialogResult result = MessageBox.Show(
                     "Error: " + ex.Message + "\n if this problem persists, close the form and open a fresh form to continue",
-                    "Taldetra Solutions", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+                    Utilities.MsgHead, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
 
                 if (result == DialogResult.Retry)
                 {
