@@ -63,9 +63,8 @@ namespace EvteTor
         {
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
-            string t = "@" + IDcoln + ",";
             ob.StoredProcName = StoredProcedure;
-            ob.Items.Add((t + ID));
+            ob.Items.Add("@" + IDcoln + "," + ID);
             return op.doSelect(ob, conn);
         }
 
@@ -73,9 +72,8 @@ namespace EvteTor
         {
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
-            string t = "@" + ColnName + ",";
             ob.StoredProcName = StoredProcedure;
-            ob.Items.Add((t + ColnValue));
+            ob.Items.Add("@" + ColnName + "," + ColnValue);
             return op.doSelect(ob, conn);
         }
 
@@ -89,14 +87,12 @@ namespace EvteTor
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
 
-            string t1 = "@" + IDcoln + ",";
-            string t2 = "@" + colnName + ",";
             // An empty colnItem becomes "%%", which a LIKE treats as matching any text.
-            string t3 = "%" + colnItem + "%";
+            string likePattern = "%" + colnItem + "%";
 
             ob.StoredProcName = StoredProcedure;
-            ob.Items.Add((t1 + ID));
-            ob.Items.Add((t2 + t3));
+            ob.Items.Add("@" + IDcoln + "," + ID);
+            ob.Items.Add("@" + colnName + "," + likePattern);
 
             return op.doSelect(ob, conn);
         }
@@ -110,9 +106,8 @@ namespace EvteTor
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
 
-            string t = "@" + IDcoln + ",";
             ob.StoredProcName = StoredProcedure;
-            ob.Items.Add((t + ID));
+            ob.Items.Add("@" + IDcoln + "," + ID);
 
             bool bResult = op.InsertUpdate(ob, conn);
 
@@ -841,7 +836,7 @@ namespace EvteTor
 
         /// <summary>
         /// The same insert without PaymentType. It returns the new row's AccountID as text, read
-        /// through InUpGetValue using the column name in t.
+        /// through InUpGetValue using the column name in idColn.
         /// </summary>
         public string InsertAccountGetID(int MemberID, string LoginName,
                                     string LoginPassword,
@@ -868,7 +863,7 @@ namespace EvteTor
 
             // This must match the name of the id column the procedure returns, or InUpGetValue
             // cannot find it.
-            string t = "AccountID";
+            string idColn = "AccountID";
 
             try
             {
@@ -895,7 +890,7 @@ namespace EvteTor
                 ob.Items.Add("@LastUpdate," + LastUpdate);
 
 
-                return op.InUpGetValue(ob, conn, t);
+                return op.InUpGetValue(ob, conn, idColn);
                 
             }
             catch (Exception ex)
@@ -1702,9 +1697,9 @@ namespace EvteTor
             ob.Items.Add("@LastUpdate," + LastUpdate);
             ob.Items.Add("@UserID," + userid);
 
-            string t = "ClientID";
+            string idColn = "ClientID";
 
-            return op.InUpGetValue(ob, conn, t);
+            return op.InUpGetValue(ob, conn, idColn);
         }
 
         public bool UpdateRaldenexClient(int clientid, string fn, string ln, string mn, string email,
@@ -1760,7 +1755,7 @@ namespace EvteTor
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
 
-            string t = "BusinessID";
+            string idColn = "BusinessID";
 
             ob.StoredProcName = "spInsertBusiness";
 
@@ -1773,7 +1768,7 @@ namespace EvteTor
             ob.Items.Add("@ClientID," + cid);
             ob.Items.Add("@Remarks," + ReplaceCharInput(remarks));
 
-            return op.InUpGetValue(ob, conn, t);
+            return op.InUpGetValue(ob, conn, idColn);
         }
 
         /// <summary>
@@ -1860,7 +1855,7 @@ namespace EvteTor
             ob = new SqlDbObjectClass();
             op = new SqlDbOpClass();
 
-            string t = "DomainID";
+            string idColn = "DomainID";
 
             ob.StoredProcName = "spInsertDomain";
 
@@ -1881,7 +1876,7 @@ namespace EvteTor
             ob.Items.Add("@EmailUsed," + EmailUsed);
             ob.Items.Add("@BusinessID," + bid);
 
-            return op.InUpGetValue(ob, conn, t);
+            return op.InUpGetValue(ob, conn, idColn);
         }
 
         public bool AddDomain(string domain, string owner, string registrar, string initdomain,
@@ -2640,9 +2635,9 @@ namespace EvteTor
             ob.Items.Add("@LastName," + ln);
             ob.Items.Add("@Remarks," + rm);          
 
-            string t = "TestTableID";
+            string idColn = "TestTableID";
 
-            return op.InUpGetValue(ob, conn, t);
+            return op.InUpGetValue(ob, conn, idColn);
         }
 
         public bool InsertTest(string fn, string ln, string rm, byte[] att, string conn)
